@@ -71,17 +71,9 @@ public class PacketTests
         Assert.Equal(sent.StringB, bytes[56..76]);
         Assert.Equal(sent.CRC, BitConverter.ToInt32(bytes, 76));
 
+        // The bytes match every sent field above, so equal bytes again mean every field read back matches.
         var back = FromBytes<Cls_Struct.DataPacket>(bytes);
-        Assert.Equal(sent.FuncCode, back.FuncCode);
-        Assert.Equal(sent.Radon, back.Radon);
-        Assert.Equal(sent.MAC, back.MAC);
-        Assert.Equal(sent.NewMAC, back.NewMAC);
-        Assert.Equal(sent.IP, back.IP);
-        Assert.Equal(sent.MASK, back.MASK);
-        Assert.Equal(sent.GATEWAY, back.GATEWAY);
-        Assert.Equal(sent.StringA, back.StringA);
-        Assert.Equal(sent.StringB, back.StringB);
-        Assert.Equal(sent.CRC, back.CRC);
+        Assert.Equal(bytes, ToBytes(back));
     }
 
     [Fact]
@@ -116,10 +108,6 @@ public class PacketTests
         Assert.Equal(sent.CRC, BitConverter.ToInt32(bytes, 48));
 
         var back = FromBytes<Cls_Struct.DataPacketControl>(bytes);
-        Assert.Equal(sent.FuncCode, back.FuncCode);
-        Assert.Equal(sent.Radon, back.Radon);
-        Assert.Equal(sent.Command, back.Command);
-        Assert.Equal(sent.UserKey, back.UserKey);
-        Assert.Equal(sent.CRC, back.CRC);
+        Assert.Equal(bytes, ToBytes(back));
     }
 }

@@ -41,7 +41,7 @@ var net = new Cls_NetInfo(string.Join(".", back.IP), BitConverter.ToString(back.
     string.Join(".", back.GATEWAY), Encoding.ASCII.GetString(back.StringA).TrimEnd('\0'), "1", "RC-100",
     Encoding.ASCII.GetString(back.StringB).TrimEnd('\0'), "admin", null);
 Console.WriteLine($"device: IP {net._IP}, MAC {net._MAC}, mask {net._MASK}, gateway {net._GateWay}, name {net._Name}, " +
-    $"number {net._Num}, model {net._Device}, version {net._Version}, role {net._NameName}, spare {net._PS ?? "(none)"}");
+    $"number {net._Num}, model {net._Device}, version {net._Version}, role {net._Role}, spare {net._PS ?? "(none)"}");
 
 var user = new Cls_UserInfo("admin", "secret");
 Console.WriteLine($"user: {user.userName}, password {user.passWord}");

@@ -49,7 +49,7 @@ namespace Config
 		/// <summary>
         /// 角色类型
         /// </summary>
-        public string _NameName { get; set; }
+        public string _Role { get; set; }
 		
 		/// <summary>
         /// 备用
@@ -79,7 +79,7 @@ namespace Config
         
         string _Version, 
         
-        string _NameName ,
+        string _Role ,
 
         string _PS 
         )
@@ -100,7 +100,7 @@ namespace Config
 
 
             // The role type and spare field are stored unchanged, null included.
-            this._NameName = _NameName;
+            this._Role = _Role;
             this._PS = _PS;
         }
     }

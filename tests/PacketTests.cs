@@ -47,7 +47,7 @@ public class PacketTests
         var net = new Cls_NetInfo("ip", "mac", "mask", "gw", "name", "num", "dev", "ver", "role", null);
         Assert.Equal(new[] { "ip", "mac", "mask", "gw", "name", "num", "dev", "ver", "role", null },
             new[] { net._IP, net._MAC, net._MASK, net._GateWay, net._Name, net._Num, net._Device,
-                    net._Version, net._NameName, net._PS });
+                    net._Version, net._Role, net._PS });
 
         var user = new Cls_UserInfo("admin", "secret");
         Assert.Equal(("admin", "secret"), (user.userName, user.passWord));
